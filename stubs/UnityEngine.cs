@@ -117,7 +117,7 @@ namespace UnityEngine {
 				b.started = true;
 				b.GetType ().GetMethod ("Start", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (b, null);
 			}
-			foreach (var routine in due.Where (waiting.ContainsKey)) {
+			foreach (var routine in due) {
 				Resume (routine);
 			}
 		}
