@@ -75,9 +75,9 @@ public class UIController : MonoBehaviour {
 		if(!changingMap){
 			changingMap = true;
 			if(minimapZoomed){
-				StartCoroutine (ChangeMap2 ());
+				StartCoroutine (ZoomOutMinimap ());
 			} else {
-				StartCoroutine (ChangeMap3 ());
+				StartCoroutine (ZoomInMinimap ());
 			}
 		}
 	}
@@ -86,7 +86,7 @@ public class UIController : MonoBehaviour {
 	/// Zooms out by 7 per step until size reaches at least 500. From 150 that takes 50 steps,
 	/// landing exactly on 500.
 	/// </summary>
-	IEnumerator ChangeMap2 () {
+	IEnumerator ZoomOutMinimap () {
 		yield return new WaitForSeconds(0f);
 		while(minimap.GetComponent<Camera>().orthographicSize < 500){
 			// A wait this short still yields at least one frame, so the zoom advances about once
@@ -98,7 +98,7 @@ public class UIController : MonoBehaviour {
 		changingMap = false;
 	}
 
-	IEnumerator ChangeMap3 () {
+	IEnumerator ZoomInMinimap () {
 		yield return new WaitForSeconds(0f);
 		while(minimap.GetComponent<Camera>().orthographicSize > 150){
 			yield return new WaitForSeconds(.0005f);
